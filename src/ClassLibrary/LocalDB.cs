@@ -8,6 +8,25 @@ namespace CityInfo.Models.CityInfoLDB
 	using System.ComponentModel;
 	using System;
 
+	public partial class LocalDB : System.Data.Linq.DataContext
+	{
+		
+		private static System.Data.Linq.Mapping.MappingSource mappingSource = new AttributeMappingSource();
+		
+		public LocalDB(string connection) : 
+				base(connection, mappingSource)
+		{
+		}
+		
+		public System.Data.Linq.Table<Local> Locals
+		{
+			get
+			{
+				return this.GetTable<Local>();
+			}
+		}
+	}
+	
 	[global::System.Data.Linq.Mapping.TableAttribute()]
 	public class Local : INotifyPropertyChanging, INotifyPropertyChanged
 	{
