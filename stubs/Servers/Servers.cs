@@ -67,8 +67,9 @@ namespace Servers
                 writer.WriteStartElement("s", "Body", Soap);
                 if (action.Contains("Geocode"))
                 {
+                    string query = parameter("Query");
                     GeocodeResponse response = new GeocodeResponse { Results = new ObservableCollection<GeocodeResult>(
-                        locais.Where(local => string.Equals(local[0], parameter("Query"), StringComparison.OrdinalIgnoreCase)).Select(local => new GeocodeResult
+                        locais.Where(local => string.Equals(local[0], query, StringComparison.OrdinalIgnoreCase)).Select(local => new GeocodeResult
                         {
                             DisplayName = local[0] + ", " + local[1],
                             Address = new Address { CountryRegion = local[1] },

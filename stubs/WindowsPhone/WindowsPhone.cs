@@ -79,7 +79,7 @@ namespace System.Windows
         public object Tag { get; set; }
         public object DataContext { get; set; }
         public event RoutedEventHandler Loaded;
-        internal void OnLoaded() => Loaded?.Invoke(this, new RoutedEventArgs { OriginalSource = this });
+        internal void OnLoaded() => Loaded?.Invoke(this, new RoutedEventArgs());
         public object FindName(string name) => names.TryGetValue(name, out object item) ? item : null;
     }
 
@@ -258,6 +258,7 @@ namespace Microsoft.Phone.Shell
         public void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
     }
 
+    public static class SystemTray { }
     public enum IdleDetectionMode { Enabled, Disabled }
     public class LaunchingEventArgs : EventArgs { }
     public class ActivatedEventArgs : EventArgs { }
