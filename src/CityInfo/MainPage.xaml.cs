@@ -69,9 +69,23 @@ namespace CityInfo
             try
             {
                 HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
+                request.EndGetRequestStream(asynchronousResult).Close();
                 request.BeginGetResponse(new AsyncCallback(GetResponseCallback), request);
             }
-            catch { }
+            catch
+            {
+                Invoke(() =>
+                {
+                    iniLocalViewModel = App.LocalViewModel.DataHoraLocal = System.DateTime.MinValue;
+                    MessageBox.Show("Problems on remote time server or internet connection");
+                    buscaHora = false;
+                    if (!buscaHora && !buscaTempos)
+                    {
+                        pbPrincipal.Visibility = Visibility.Collapsed;
+                        LayoutRoot.Opacity = 1.0;
+                    }
+                });
+            }
         }
 
         private void GetResponseCallback(IAsyncResult asynchronousResult)

@@ -115,7 +115,7 @@ namespace CityInfo.Models.CityInfoLDB
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="Longitude")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Name="Longitude", IsPrimaryKey=true)]
 		public System.Nullable<decimal> Longitude
 		{
 			get

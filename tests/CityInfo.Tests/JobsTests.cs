@@ -125,8 +125,9 @@ namespace CityInfo.Tests
         {
             Named<ApplicationBarIconButton>("AppButtonBuscar").PerformClick();
             TemplateButton("Button_Click", lisboa);
-            TemplateButton("Button_Click_1", App.BuscaViewModel.Favoritas.Single());
-            Assert.Empty(App.BuscaViewModel.Favoritas);
+            Assert.True(App.BuscaViewModel.SalvarFavorita(new LocalModel { Nome = "Washington, Estados Unidos", Detalhe = "Estados Unidos", Localizacao = new GeoCoordinate(38.72, -77.04) }));
+            TemplateButton("Button_Click_1", App.BuscaViewModel.Favoritas.First());
+            Assert.Equal("Washington, Estados Unidos", App.BuscaViewModel.Favoritas.Single().Nome);
             Assert.False(App.BuscaViewModel.RemoverFavorita(lisboa.LocalModel));
         }
 

@@ -114,8 +114,8 @@ namespace CityInfo.ViewModels
         {
             using (LocalDB db = AbrirBanco())
             {
-                decimal latitude = (decimal)localModel.Localizacao.Latitude;
-                List<Local> locais = db.Locals.Where(local => local.Latitude == latitude).ToList();
+                decimal latitude = (decimal)localModel.Localizacao.Latitude, longitude = (decimal)localModel.Localizacao.Longitude;
+                List<Local> locais = db.Locals.Where(local => local.Latitude == latitude && local.Longitude == longitude).ToList();
                 db.Locals.DeleteAllOnSubmit(locais);
                 db.SubmitChanges();
                 return locais.Count > 0;
