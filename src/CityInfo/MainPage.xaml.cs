@@ -97,8 +97,8 @@ namespace CityInfo
                     HttpWebRequest request = (HttpWebRequest)asynchronousResult.AsyncState;
                     HttpWebResponse response = (HttpWebResponse)request.EndGetResponse(asynchronousResult);
                     Stream streamResponse = response.GetResponseStream();
-                    XElement xmlRespThing = XElement.Load(streamResponse);
-                    String isotime = xmlRespThing.Descendants("isotime").First().Value;
+                    XElement xmlResponse = XElement.Load(streamResponse);
+                    String isotime = xmlResponse.Descendants("isotime").First().Value;
                     String dateString = isotime.Substring(0, isotime.IndexOf(" "));
                     String timeString = isotime.Substring(isotime.IndexOf(" ") + 1, 8);
                     streamResponse.Close();
