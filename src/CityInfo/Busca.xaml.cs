@@ -65,7 +65,7 @@ namespace CityInfo
         {
             if (MessageBox.Show(CityInfo.Content.UIResource.BuscaPivotItemSearchAddQuestion, CityInfo.Content.UIResource.BuscaPivotItemSearchCaptionQuestion, MessageBoxButton.OKCancel) == MessageBoxResult.OK)
             {
-                if (App.BuscaViewModel.SalvarFavorita(((((FrameworkElement)e.OriginalSource) as Button).Tag as LocalViewModel).LocalModel))
+                if (App.BuscaViewModel.SalvarFavorita(((e.OriginalSource as Button).Tag as LocalViewModel).LocalModel))
                 {
                     //Recarrega
                     App.BuscaViewModel.CarregarFavoritas();
@@ -77,7 +77,7 @@ namespace CityInfo
         {
             if (MessageBox.Show(CityInfo.Content.UIResource.BuscaPivotItemSearchDelQuestion, CityInfo.Content.UIResource.BuscaPivotItemSearchCaptionQuestion, MessageBoxButton.OKCancel) == MessageBoxResult.OK)
             {
-                if (App.BuscaViewModel.RemoverFavorita(((((FrameworkElement)e.OriginalSource) as Button).Tag as LocalViewModel).LocalModel))
+                if (App.BuscaViewModel.RemoverFavorita(((e.OriginalSource as Button).Tag as LocalViewModel).LocalModel))
                 {
                     //Recarrega
                     App.BuscaViewModel.CarregarFavoritas();

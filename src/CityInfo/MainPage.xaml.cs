@@ -111,7 +111,7 @@ namespace CityInfo
                         Convert.ToInt32(timeString.Substring(3, 2)),
                         Convert.ToInt32(timeString.Substring(6, 2)));
                     iniLocal = DateTime.Now;
-                    iniLocalViewModel = (App.LocalViewModel.DataHoraLocal = dateTime);
+                    iniLocalViewModel = App.LocalViewModel.DataHoraLocal = dateTime;
                     cronometer = new DispatcherTimer();
                     cronometer.Interval = TimeSpan.FromMilliseconds(1000);
                     cronometer.Tick += new EventHandler(cronometer_Tick);
